@@ -1,0 +1,31 @@
+using UnityEngine;
+
+public class ZaPet : MonoBehaviour
+{
+    public bool zone05;
+    public static ZaPet instance;
+    public string name;
+    private void Start()
+    {
+        instance = this;
+    }
+
+
+    private void OnTriggerEnter2D(Collider2D other)
+    {
+        // Only colliders tagged with name change the flag; other pieces passing through leave it
+        // untouched.
+        if (other.gameObject.CompareTag(name))
+        {
+            zone05 = true;
+        }
+    }
+
+    private void OnTriggerExit2D(Collider2D other)
+    {
+        if (other.gameObject.CompareTag(name))
+        {
+            zone05 = false;
+        }
+    }
+}
