@@ -22,8 +22,7 @@ namespace AC
 
 			data = GetComponent <ArrangingPuzzlePiece>().SaveData (data);
 
-			string result = Serializer.SaveScriptData <ArrangingPuzzlePieceData> (data);
-			return result;
+			return Serializer.SaveScriptData <ArrangingPuzzlePieceData> (data);
 		}
 
 
